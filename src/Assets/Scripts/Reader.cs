@@ -13,18 +13,18 @@ public class Reader : MonoBehaviour {
         List<float> sad = new List<float>();
 
         //checks which file is going to be read depending on the chosen language
-        string final = string.Empty;
+        string fileName = string.Empty;
         switch(lang)
         {
-            case 0: final = "/corpusSentiment_eu.txt"; break;
-            case 1: final = "/corpusSentiment_ca.txt"; break;
-            case 2: final = "/corpusSentiment_en.txt"; break;
-            case 3: final = "/corpusSentiment_ga.txt"; break;
-            case 4: final = "/corpusSentiment_es.txt"; break;
+            case 0: fileName = "/corpusSentiment_eu.txt"; break;
+            case 1: fileName = "/corpusSentiment_ca.txt"; break;
+            case 2: fileName = "/corpusSentiment_en.txt"; break;
+            case 3: fileName = "/corpusSentiment_ga.txt"; break;
+            case 4: fileName = "/corpusSentiment_es.txt"; break;
         }
         
         //reads the chosen file and stores the given evaluations in the lists happy and sad
-        StreamReader sr = new StreamReader(Application.dataPath + final);
+        StreamReader sr = new StreamReader(Application.dataPath + fileName);
         while (!sr.EndOfStream)
         {
             string[] line = sr.ReadLine().Split();
@@ -45,21 +45,21 @@ public class Reader : MonoBehaviour {
                 tweets.Add(line[0]);
             }
 
-            float sentiment1 = float.Parse(line[line.Length-3]);
-            float sentiment2 = float.Parse(line[line.Length-2]);
-            float sentiment3 = float.Parse(line[line.Length-1]);
+            float positive = float.Parse(line[line.Length-3]);
+            float neutral = float.Parse(line[line.Length-2]);
+            float negative = float.Parse(line[line.Length-1]);
 
-            float sent1 = 0;
-            float sent2 = 0;
+            float happyPercent = 0;
+            float sadPercent = 0;
 
-            if ( (sentiment1+sentiment2+sentiment3) > 0)
+            if ( (positive+neutral+negative) > 0)
             {
-                sent1 = (sentiment1 / (sentiment1 + sentiment2 + sentiment3)) * 100;
-                sent2 = (sentiment3 / (sentiment1 + sentiment2 + sentiment3)) * 100;
+                happyPercent = (positive / (positive + neutral + negative)) * 100;
+                sadPercent = (negative / (positive + neutral + negative)) * 100;
             }
 
-            happy.Add(sent1);
-            sad.Add(sent2);
+            happy.Add(happyPercent);
+            sad.Add(sadPercent);
         }
         sr.Close();
 
